@@ -81,7 +81,6 @@ namespace PelraLio
             this.BTAbs.TabIndex = 3;
             this.BTAbs.Text = "Absences";
             this.BTAbs.UseVisualStyleBackColor = true;
-            this.BTAbs.Visible = false;
             this.BTAbs.Click += new System.EventHandler(this.BTAbs_Click);
             // 
             // FrmPPL

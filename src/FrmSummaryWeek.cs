@@ -175,6 +175,108 @@ namespace PelraLio
 
         }
 
+        private void FnFillByPPL()
+        {
+            FnFillBy(0);
+        }
+
+        private void FnFillByTPres()
+        {
+            FnFillBy(1);
+        }
+
+        private void FnFillByActivity()
+        {
+            FnFillBy(2);
+        }
+
+        private void FnFillByTournee()
+        {
+            FnFillBy(3);
+        }
+
+        /// <summary>
+        /// Groups each day's main records (myDA) by person (option 0), presence type (1), activity
+        /// (2) or route (3). TBDay[a] gets the short text of its narrow column, StringDayFull[a]
+        /// the full text that "Agrandir" shows. Records whose presence was cleared are left out.
+        /// </summary>
+        private void FnFillBy(int option)
+        {
+            DateTime Start = DateTime.ParseExact(YYYYMMDDStart, "yyyyMMdd", null);
+            int[] NbrGroups = { frmParent.NbrPPL, frmParent.NbrTPres, frmParent.NbrAct, frmParent.NbrTournee };
+
+            for (int a = 0; a < NbrDaysPerWeek; a++)
+            {
+                string YYYYMMDD = Start.AddDays(a).ToString("yyyyMMdd");
+                TBDay[a].Text = frmParent.FnReturnDay(a) + "\r\n" + Start.AddDays(a).ToString("dd/MM/yyyy");
+                StringDayFull[a] = TBDay[a].Text;
+
+                for (int g = 0; g < NbrGroups[option]; g++)
+                {
+                    string GroupID = FnGroupID(option, g);
+                    string Short = string.Empty;
+                    string Full = string.Empty;
+                    for (int i = 0; i < frmParent.NbrDA; i++)
+                    {
+                        dailyActivity da = frmParent.myDA[i];
+                        string[] Key = { da.IDEmp, da.IDTPres, da.IDActivity, da.IDTournee };
+                        if (da.YYYYMMDD != YYYYMMDD || da.IDTPres == string.Empty || Key[option] != GroupID)
+                        {
+                            continue;
+                        }
+                        People ppl = frmParent.myPPL[frmParent.FnReturnIndice(0, da.IDEmp)];
+                        TypePresence tpres = frmParent.myTPres[frmParent.FnReturnIndice(6, da.IDTPres)];
+                        string act = da.IDActivity == string.Empty ? string.Empty : frmParent.myAct[frmParent.FnReturnIndice(5, da.IDActivity)].Nom;
+                        if (option == 0)
+                        {
+                            Short += "\r\n " + tpres.Abbrev + " " + act + "\r\n " + da.IDTournee + " " + da.IDVeh;
+                            Full += " | " + tpres.Nom + " | " + act + " | " + da.IDTournee + " | " + da.IDVeh;
+                        }
+                        else
+                        {
+                            Short += "\r\n " + ppl.ID + " " + ppl.Nom + (option == 3 ? " " + da.IDVeh : string.Empty);
+                            Full += "\r\n [" + ppl.ID + "] " + ppl.PNom + " " + ppl.Nom + (option == 3 ? " | " + da.IDVeh : string.Empty);
+                        }
+                    }
+                    if (Short != string.Empty)
+                    {
+                        TBDay[a].Text += line + "\r\n" + FnGroupName(option, g, false) + Short;
+                        StringDayFull[a] += lineFull + "\r\n" + FnGroupName(option, g, true) + Full;
+                    }
+                }
+            }
+        }
+
+        private string FnGroupID(int option, int g)
+        {
+            switch (option)
+            {
+                case 0:
+                    return frmParent.myPPL[g].ID;
+                case 1:
+                    return frmParent.myTPres[g].ID;
+                case 2:
+                    return frmParent.myAct[g].ID;
+                default:
+                    return frmParent.myTournee[g].ID;
+            }
+        }
+
+        private string FnGroupName(int option, int g, bool full)
+        {
+            switch (option)
+            {
+                case 0:
+                    return full ? "[" + frmParent.myPPL[g].ID + "] " + frmParent.myPPL[g].PNom + " " + frmParent.myPPL[g].Nom : frmParent.myPPL[g].ID + " " + frmParent.myPPL[g].Nom;
+                case 1:
+                    return frmParent.myTPres[g].Nom;
+                case 2:
+                    return frmParent.myAct[g].Nom;
+                default:
+                    return frmParent.myTournee[g].ID + " " + frmParent.myTournee[g].Nom;
+            }
+        }
+
         private void BTClose_Click(object sender, EventArgs e)
         {
             Close();

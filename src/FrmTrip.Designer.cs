@@ -34,10 +34,10 @@ namespace PelraLio
             // 
             // BTOK
             // 
-            this.BTOK.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Right)));
+            this.BTOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.BTOK.Location = new System.Drawing.Point(722, 12);
             this.BTOK.Name = "BTOK";
-            this.BTOK.Size = new System.Drawing.Size(50, 0);
+            this.BTOK.Size = new System.Drawing.Size(50, 25);
             this.BTOK.TabIndex = 4;
             this.BTOK.Text = "OK";
             this.BTOK.UseVisualStyleBackColor = true;

@@ -33,6 +33,70 @@ namespace PelraLio
         }
 
     }
+    class Vehicule
+    {
+        internal string ID;
+        internal string Numéro;
+        internal string Plaque;
+        internal string Marque;
+        internal string NoChassis;
+        internal string DateIn;
+        internal string DateOut;
+
+        /// <summary>
+        /// The service dates start at the same far-past and far-future defaults as a person's.
+        /// </summary>
+        internal Vehicule(string ID, string Numéro, string Plaque)
+        {
+            this.ID = ID;
+            this.Numéro = Numéro;
+            this.Plaque = Plaque;
+            Marque = string.Empty;
+            NoChassis = string.Empty;
+            DateIn = "19500101";
+            DateOut = "29500101";
+        }
+
+    }
+    class Trip
+    {
+        internal string ID;
+        internal string YYYYMMDD;
+        internal int DayOfWeek;
+        internal string IDTournee;
+        internal string IDVEH;
+        internal string[] IDEmp = new string[10];
+
+        internal Trip(string ID, string YYYYMMDD, int DayOfWeek, string IDTournee, string IDVEH)
+        {
+            this.ID = ID;
+            this.YYYYMMDD = YYYYMMDD;
+            this.DayOfWeek = DayOfWeek;
+            this.IDTournee = IDTournee;
+            this.IDVEH = IDVEH;
+            for (int i = 0; i < 10; i++)
+            {
+                IDEmp[i] = string.Empty;
+            }
+        }
+
+    }
+    class SDay
+    {
+        internal string IDEmp;
+        internal string YYYYMMDD;
+        internal int DayOfWeek;
+        internal int TypeDay;
+
+        internal SDay(string IDEmp, string YYYYMMDD, int DayOfWeek, int TypeDay)
+        {
+            this.IDEmp = IDEmp;
+            this.YYYYMMDD = YYYYMMDD;
+            this.DayOfWeek = DayOfWeek;
+            this.TypeDay = TypeDay;
+        }
+
+    }
     class People
     {
         internal string ID;

@@ -124,6 +124,8 @@ namespace PelraLio
                         CBDetail[i, j].Items.Add("Drink");
                         CBDetail[i, j].Items.Add("Bureau");
                         CBDetail[i, j].SelectedIndex = 0;
+                        FLPDetail[i].Controls.Add(LblDetail[i, j]);
+                        FLPDetail[i].Controls.Add(CBDetail[i, j]);
                     }
                     else
                     {

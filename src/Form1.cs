@@ -388,13 +388,13 @@ namespace PelraLio
         }
 
         /// <summary>
-        /// Opens a PDF shipped beside the program.
+        /// Opens a PDF shipped beside the program, in the folder it is started from.
         /// </summary>
         internal void FnOpenPdf(string FileName)
         {
             try
             {
-                Process.Start(Path.Combine(Application.StartupPath, FileName));
+                Process.Start(FileName);
             }
             catch (System.Exception e)
             {

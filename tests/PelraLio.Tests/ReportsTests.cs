@@ -5,7 +5,10 @@ using Xunit;
 
 namespace PelraLio.Tests
 {
-    /// <summary>Job 11, the week summary, job 12, the statistics, and job 13, the monthly listing.</summary>
+    /// <summary>
+    /// Job 11, the week summary, job 12, the statistics, and job 13, the monthly listing, printed
+    /// on the printer stand-in.
+    /// </summary>
     public class ReportsTests : Ui
     {
         /// <summary>
@@ -72,6 +75,7 @@ namespace PelraLio.Tests
             Form1 main = StartWithMarch();
             string text = Path.GetFullPath("stats.txt"), xls = Path.GetFullPath("stats.xls");
             string report = null, printed = null, shownFile = null;
+            int jobs = PrintJobs();
             StringWriter console = new StringWriter();
             TextWriter stdout = Console.Out;
             OnModal<FrmStats>(() => Menu(main, 3, 0), stats =>
@@ -97,8 +101,10 @@ namespace PelraLio.Tests
                     Console.SetOut(stdout);
                     File.Delete(shownFile);
                 }
+                Print(stats, "BTPrint");
                 Click(stats, "BTClose");
             });
+            Assert.Equal(jobs + 1, PrintJobs());
             Assert.Contains("\r\n1 DUPONT JEAN  | 20250303 |          |          |     X    |         ", report.ToUpper());
             Assert.Contains("\r\n3 DURAND MARIE | 20250303 |     X    |          |          |         ", report.ToUpper());
             Assert.DoesNotContain("20250228", report);
@@ -166,6 +172,7 @@ namespace PelraLio.Tests
             string text = Path.GetFullPath("listing.txt");
             string[] reports = new string[3];
             string fileName = null;
+            int jobs = PrintJobs();
             OnModal<FrmListingMonthly>(() => Menu(main, 3, 1), listing =>
             {
                 Get<NumericUpDown>(listing, "NumYear").Value = 2025;
@@ -182,8 +189,10 @@ namespace PelraLio.Tests
                 Get<ComboBox>(listing, "CBPPL").SelectedIndex = 1;
                 Click(listing, "BTGenerate");
                 reports[2] = Get<TextBox>(listing, "TBDetail").Text.ToUpper();
+                Print(listing, "BTPrint");
                 Click(listing, "BTClose");
             });
+            Assert.Equal(jobs + 1, PrintJobs());
             Assert.Equal("2025_Mars", fileName);
             Assert.Contains("\r\nMARS 2025", reports[0]);
             Assert.Contains("\r\n               | P    | C    | M    | CT  ", reports[0]);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -146,6 +147,32 @@ namespace PelraLio.Tests
             t.Start();
             open();
             t.Stop();
+        }
+
+        /// <summary>Jobs sent to the printer stand-in, the CUPS queue that .ci/run sets up.</summary>
+        protected static int PrintJobs()
+        {
+            ProcessStartInfo lpstat = new ProcessStartInfo("lpstat", "-W all -o Imprimante");
+            lpstat.UseShellExecute = false;
+            lpstat.RedirectStandardOutput = true;
+            using (Process p = Process.Start(lpstat))
+            {
+                string jobs = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return jobs.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            }
+        }
+
+        /// <summary>Clicks a print button and answers its print dialog with OK.</summary>
+        protected static void Print(Form f, string button)
+        {
+            OnModal<Form>(() => Click(f, button), dialog =>
+            {
+                foreach (Control c in dialog.Controls)
+                {
+                    if (c.Text == "OK") ((Button)c).PerformClick();
+                }
+            });
         }
 
         /// <summary>A private field of a form, such as its arrays of built controls.</summary>

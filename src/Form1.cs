@@ -93,9 +93,13 @@ namespace PelraLio
             FnReorgVEHTAB();
         }
 
+        /// <summary>
+        /// Saves once unlocked and loaded: FrmLicence may close the window after setting demo,
+        /// before the lists are read, and empty lists must not replace the file.
+        /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (registered || demo)
+            if ((registered || demo) && FLPTrip[0] != null)
             {
                 FnSaveData();
             }
@@ -556,15 +560,7 @@ namespace PelraLio
         /// </summary>
         internal void FnReorgPPL()
         {
-            Array.Sort(myPPL, 0, NbrPPL, new PPLComparer());
-        }
-
-        private class PPLComparer : System.Collections.Generic.IComparer<People>
-        {
-            public int Compare(People a, People b)
-            {
-                return a.TypePPL != b.TypePPL ? a.TypePPL.CompareTo(b.TypePPL) : string.CompareOrdinal(a.ID, b.ID);
-            }
+            Array.Sort(myPPL, 0, NbrPPL, System.Collections.Generic.Comparer<People>.Create((a, b) => a.TypePPL != b.TypePPL ? a.TypePPL.CompareTo(b.TypePPL) : string.CompareOrdinal(a.ID, b.ID)));
         }
 
         internal void FnReorgTourn()

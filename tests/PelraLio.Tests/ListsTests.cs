@@ -126,9 +126,12 @@ namespace PelraLio.Tests
                 tb[0, 1].Text = "Formation"; tb[0, 2].Text = "cours"; tb[0, 3].Text = "F";
                 Get<CheckBox>(tp, "CKBPresence").Checked = true;
                 Click(tp, "BTOK");
+                tb[0, 0].Text = " ";
+                Click(tp, "BTOK");
                 Click(tp, "BTClose");
             });
-            Assert.Equal(new[] { "Confirmation: Type de présence Formation ajouté." }, Messages);
+            Assert.Equal(new[] { "Confirmation: Type de présence Formation ajouté.", "Attention: Attention: l'identifiant est vide" }, Messages);
+            Assert.Equal(5, main.NbrTPres);
             TypePresence added = main.myTPres[4];
             Assert.Equal(new object[] { "5", "Formation", "F", true }, new object[] { added.ID, added.Nom, added.Abbrev, added.presence });
 

@@ -686,18 +686,24 @@ namespace PelraLio
             new FrmMonthDay(this, 0, Name[1], Day, Week).ShowDialog();
         }
 
-        private void BTMonthPrev_Click(object sender, EventArgs e)
+        /// <summary>
+        /// Moves the reference date and shows its month and its week.
+        /// </summary>
+        private void FnShowDate(DateTime Date)
         {
-            ACTUALDATEREFERENCE = ACTUALDATEREFERENCE.AddMonths(-1);
+            ACTUALDATEREFERENCE = Date;
             FnInitMonth();
             FnInitWeek();
         }
 
+        private void BTMonthPrev_Click(object sender, EventArgs e)
+        {
+            FnShowDate(ACTUALDATEREFERENCE.AddMonths(-1));
+        }
+
         private void BTMonthNext_Click(object sender, EventArgs e)
         {
-            ACTUALDATEREFERENCE = ACTUALDATEREFERENCE.AddMonths(1);
-            FnInitMonth();
-            FnInitWeek();
+            FnShowDate(ACTUALDATEREFERENCE.AddMonths(1));
         }
 
         //***************** Week of trips
@@ -765,9 +771,10 @@ namespace PelraLio
             {
                 BTTrip[DayOfWeek, i] = null;
             }
+            string Day = FnReturnWeekDay(DayOfWeek);
             for (int i = 0; i < NbrTrip; i++)
             {
-                if (myTrip[i].YYYYMMDD == FnReturnWeekDay(DayOfWeek))
+                if (myTrip[i].YYYYMMDD == Day)
                 {
                     FnAddButtonTrip(DayOfWeek, i);
                 }
@@ -832,9 +839,10 @@ namespace PelraLio
             {
                 if (DayOfWeek != 99 && DayOfWeek != d) continue;
                 FLPSDay[d].Controls.Clear();
+                string Day = FnReturnWeekDay(d);
                 for (int i = 0; i < NbrSDay; i++)
                 {
-                    if (mySDay[i].YYYYMMDD == FnReturnWeekDay(d))
+                    if (mySDay[i].YYYYMMDD == Day)
                     {
                         Label lbl = new Label();
                         lbl.AutoSize = true;
@@ -860,16 +868,12 @@ namespace PelraLio
 
         private void BTWeekPrev_Click(object sender, EventArgs e)
         {
-            ACTUALDATEREFERENCE = ACTUALDATEREFERENCE.AddDays(-7);
-            FnInitMonth();
-            FnInitWeek();
+            FnShowDate(ACTUALDATEREFERENCE.AddDays(-7));
         }
 
         private void BTWeekNext_Click(object sender, EventArgs e)
         {
-            ACTUALDATEREFERENCE = ACTUALDATEREFERENCE.AddDays(7);
-            FnInitMonth();
-            FnInitWeek();
+            FnShowDate(ACTUALDATEREFERENCE.AddDays(7));
         }
 
         private void BTSummary_Click(object sender, EventArgs e)

@@ -224,16 +224,16 @@ namespace PelraLio
                         {
                             continue;
                         }
-                        People ppl = frmParent.myPPL[frmParent.FnReturnIndice(0, da.IDEmp)];
-                        TypePresence tpres = frmParent.myTPres[frmParent.FnReturnIndice(6, da.IDTPres)];
-                        string act = da.IDActivity == string.Empty ? string.Empty : frmParent.myAct[frmParent.FnReturnIndice(5, da.IDActivity)].Nom;
                         if (option == 0)
                         {
+                            TypePresence tpres = frmParent.myTPres[frmParent.FnReturnIndice(6, da.IDTPres)];
+                            string act = da.IDActivity == string.Empty ? string.Empty : frmParent.myAct[frmParent.FnReturnIndice(5, da.IDActivity)].Nom;
                             Short += "\r\n " + tpres.Abbrev + " " + act + "\r\n " + da.IDTournee + " " + da.IDVeh;
                             Full += " | " + tpres.Nom + " | " + act + " | " + da.IDTournee + " | " + da.IDVeh;
                         }
                         else
                         {
+                            People ppl = frmParent.myPPL[frmParent.FnReturnIndice(0, da.IDEmp)];
                             Short += "\r\n " + ppl.ID + " " + ppl.Nom + (option == 3 ? " " + da.IDVeh : string.Empty);
                             Full += "\r\n [" + ppl.ID + "] " + ppl.PNom + " " + ppl.Nom + (option == 3 ? " | " + da.IDVeh : string.Empty);
                         }

@@ -373,14 +373,17 @@ namespace PelraLio
                 leftMargin = 10;
             }
 
+            StringFormat format = new StringFormat();
             for (int count = 0; count < NbrLines; count++)
             {
                 // Each line is placed by its index times the font height, measured on the printer
                 // graphics.
                 linePos = yPos + (F.GetHeight(ev.Graphics) * count);
-                g.DrawString(line, F, Brushes.Black, leftMargin, linePos, new StringFormat());
+                g.DrawString(line, F, Brushes.Black, leftMargin, linePos, format);
                 line = myReader.ReadLine();
             }
+            format.Dispose();
+            F.Dispose();
 
 
 

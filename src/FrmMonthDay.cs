@@ -444,9 +444,9 @@ namespace PelraLio
                             {
                                 // Comparing SelectedIndex across rows works because every vehicle
                                 // combo in a tab holds the same filtered list. A truck alerts when
-                                // another row uses it on a different route, and each such route's
-                                // text is appended.
-                                if (j != i && CBVEH[increment, i].SelectedIndex == CBVEH[increment, j].SelectedIndex && CBTournee[increment, i].SelectedIndex != CBTournee[increment, j].SelectedIndex)
+                                // another enabled row uses it on a different route, and each such
+                                // route's text is appended.
+                                if (j != i && CBVEH[increment, j].Enabled && CBVEH[increment, i].SelectedIndex == CBVEH[increment, j].SelectedIndex && CBTournee[increment, i].SelectedIndex != CBTournee[increment, j].SelectedIndex)
                                 {
                                     alert = true;
                                     alertTxt = alertTxt + " " + CBTournee[increment, j].Text;
@@ -534,19 +534,19 @@ namespace PelraLio
 
                     // An empty presence creates no record. An existing record for that day is
                     // kept, with all four fields blanked.
-                    if (CBPresence[l, j].SelectedIndex != CBPresence[l, j].Items.Count - 1)
+                    if (CBPresence[l, j].SelectedIndex >= 0 && CBPresence[l, j].SelectedIndex != CBPresence[l, j].Items.Count - 1)
                     {
                         pres = frmParent.myTPres[CBPresence[l, j].SelectedIndex].ID;
 
                         if (frmParent.myTPres[CBPresence[l, j].SelectedIndex].presence == true)
                         {
-                            if (CBActivity[l, j].SelectedIndex != CBActivity[l, j].Items.Count - 1)
+                            if (CBActivity[l, j].SelectedIndex >= 0 && CBActivity[l, j].SelectedIndex != CBActivity[l, j].Items.Count - 1)
                             {
                                 act = frmParent.myAct[CBActivity[l, j].SelectedIndex].ID;
 
                                 if (frmParent.myAct[CBActivity[l, j].SelectedIndex].NeedTournee == true)
                                 {
-                                    if (CBTournee[l, j].SelectedIndex != CBTournee[l, j].Items.Count - 1)
+                                    if (CBTournee[l, j].SelectedIndex >= 0 && CBTournee[l, j].SelectedIndex != CBTournee[l, j].Items.Count - 1)
                                         tournee = frmParent.myTournee[CBTournee[l, j].SelectedIndex].ID;
 
                                     // The vehicle is taken as text, since its combo index does not

@@ -60,7 +60,7 @@ namespace PelraLio
         {
             for (int i = 0; i < 2; i++)
             {
-                for (int j = 0; j < 10; j++)
+                for (int j = 0; j < 15; j++)
                 {
                     if (TBDetail[i, j] != null)
                     {
@@ -401,8 +401,14 @@ namespace PelraLio
                                 // Receives the new exit date and the new ID.
                                 frmParent.FnCleanDADateOut(frmParent.myPPL[PPLNR].DateOUT, frmParent.myPPL[PPLNR].ID);
 
-                                // Recolouring here covers only an exit date moved later, over the
-                                // days from the old exit date up to the new one.
+                                // Recolouring covers the days between the two exit dates, from the
+                                // earlier up to the later: an exit moved earlier swaps them first.
+                                if (Int32.Parse(NewDateOut) < Int32.Parse(OldDateOut))
+                                {
+                                    string LaterDateOut = OldDateOut;
+                                    OldDateOut = NewDateOut;
+                                    NewDateOut = LaterDateOut;
+                                }
                                 if (Int32.Parse(OldDateOut) < Int32.Parse(NewDateOut))
                                 {
                                     DateTime CurrDate = new DateTime(Int32.Parse(OldDateOut.Substring(0, 4)),

@@ -28,7 +28,8 @@ namespace PelraLio
                             + "\r\n" + frmParent.mySDay[i].YYYYMMDD
                             + " : " + frmParent.FnReturnDayType(frmParent.mySDay[i].TypeDay, 0);
                     } else {
-                        if (int.Parse(frmParent.mySDay[i].YYYYMMDD.Substring(4, 2)) == this.CBMonth.SelectedIndex) {
+                        if (int.Parse(frmParent.mySDay[i].YYYYMMDD.Substring(4, 2)) == this.CBMonth.SelectedIndex
+                            && int.Parse(frmParent.mySDay[i].YYYYMMDD.Substring(0, 4)) == this.NumYear.Value) {
                             TBDetail.Text = TBDetail.Text
                                 + "\r\n" + frmParent.mySDay[i].YYYYMMDD
                                 + " : " + frmParent.FnReturnDayType(frmParent.mySDay[i].TypeDay, 0);

@@ -186,7 +186,7 @@ namespace PelraLio
             }
             else if (CBType.SelectedIndex == 1)
             {
-                line = "".PadRight(LengthID + 1 + LengthNom + 1 + LengthPNom + (3 * frmParent.NbrAct) + (8 * frmParent.NbrAct), '_');
+                line = "".PadRight(LengthID + 1 + LengthNom + 1 + LengthPNom + (3 * frmParent.NbrTPres) + (8 * frmParent.NbrTPres), '_');
             }
             else if (CBType.SelectedIndex == 2)
             {
@@ -435,12 +435,15 @@ namespace PelraLio
                 top = (10);
                 left = (10);
             }
+            StringFormat format = new StringFormat();
             for (int j = 0; j < NbrLines; j++)
             {
                 y = top + myfont.GetHeight(e.Graphics) * j;
-                g.DrawString(line, myfont, Brushes.Black, left, y, new StringFormat());
+                g.DrawString(line, myfont, Brushes.Black, left, y, format);
                 line = myReader.ReadLine();
             }
+            format.Dispose();
+            myfont.Dispose();
             e.HasMorePages = false;
         }
 

@@ -333,9 +333,9 @@ namespace PelraLio {
         }
 
         private void FnUpdateData(int VEHNR) {
-            // ID and Numéro both come from the visible number field, not from the stripped hidden
-            // copy.
-            frmParent.myVehicule[VEHNR].ID = TBDetail[0, 1].Text;
+            // The ID comes from the stripped hidden copy, as on creation; Numéro keeps the visible
+            // number field.
+            frmParent.myVehicule[VEHNR].ID = TBDetail[0, 0].Text;
             frmParent.myVehicule[VEHNR].Numéro = TBDetail[0, 1].Text;
             frmParent.myVehicule[VEHNR].Marque = TBDetail[0, 2].Text;
             frmParent.myVehicule[VEHNR].Plaque = TBDetail[0, 3].Text;
@@ -373,9 +373,9 @@ namespace PelraLio {
         private bool FnCheckDoubleVEH() {
             bool found = false;
             for (int veh = 0; veh < frmParent.NbrVehicule && !found; veh++) {
-                if (veh != VEHNR && frmParent.myVehicule[veh].ID == TBDetail[0, 1].Text) {
+                if (veh != VEHNR && frmParent.myVehicule[veh].ID == TBDetail[0, 0].Text) {
                     MessageBox.Show("Le véhicule identifié par : " + TBDetail[0, 1].Text + " existe déjà.", "Attention", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    TBDetail[0, 0].Focus();
+                    TBDetail[0, 1].Focus();
                     found = true;
                 }
             }

@@ -81,7 +81,7 @@ namespace PelraLio
 				if (print)				
 					oSheet.PrintOut(1,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing,Type.Missing);
 				// Any earlier file is deleted first, so SaveAs never has to overwrite it; if the
-				// file is open elsewhere the outer catch only logs the error.
+				// file is open elsewhere the outer catch shows the error.
 				oWB.SaveAs(XlsOutputFile, Excel.XlFileFormat.xlWorkbookNormal,	misValue,
 					misValue, misValue, misValue, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive,
 					misValue,misValue,misValue,misValue,misValue);
@@ -109,7 +109,7 @@ namespace PelraLio
 			}
 			catch(Exception e)
 			{
-				Console.WriteLine("Veuillez fermer le document excel existant:\r\n" + XlsOutputFile + "\r\n"+e);
+				System.Windows.Forms.MessageBox.Show("Veuillez fermer le document excel existant:\r\n" + XlsOutputFile + "\r\n"+e);
 			}
 		}
 

@@ -52,14 +52,14 @@ namespace PelraLio.Tests
             OnModal<FrmVehicule>(() => Menu(main, 1, 2), veh =>
             {
                 TextBox[,] tb = Get<TextBox[,]>(veh, "TBDetail");
-                tb[0, 1].Text = "V1";
+                tb[0, 1].Text = "V 1";
                 Click(veh, "BTOK");
                 tb[0, 1].Text = "V3"; tb[0, 2].Text = "Volvo"; tb[0, 3].Text = "3-CCC-333";
                 Click(veh, "BTOK");
                 Click(veh, "BTClose");
             });
             Assert.Equal(new[] {
-                "Attention: Le véhicule identifié par : V1 existe déjà.",
+                "Attention: Le véhicule identifié par : V 1 existe déjà.",
                 "Confirmation: Véhicule numéro: V3 (3-CCC-333) ajouté" }, Messages);
             Assert.Equal(new object[] { "V3", "Volvo", "19500101", "29500101" },
                 new object[] { main.myVehicule[2].ID, main.myVehicule[2].Marque, main.myVehicule[2].DateIn, main.myVehicule[2].DateOut });
@@ -72,7 +72,7 @@ namespace PelraLio.Tests
             Tab(main, 4);
             OnModal<FrmVehicule>(() => main.BTVEH[0].PerformClick(), veh =>
             {
-                Get<TextBox[,]>(veh, "TBDetail")[0, 1].Text = "V7";
+                Get<TextBox[,]>(veh, "TBDetail")[0, 1].Text = "V 7";
                 DateTimePicker[,] dtp = Get<DateTimePicker[,]>(veh, "DTP");
                 dtp[0, 4].Value = DateTime.ParseExact(Day(main, 5), "yyyyMMdd", null);
                 dtp[0, 6].Value = DateTime.ParseExact(Day(main, 20), "yyyyMMdd", null);
@@ -80,7 +80,7 @@ namespace PelraLio.Tests
             });
             Assert.Equal(new[] { "", "V7", "V7", "" }, new[] { main.myDA[0].IDVeh, main.myDA[1].IDVeh, main.myDA[2].IDVeh, main.myDA[3].IDVeh });
             Assert.Equal("V7", main.myTrip[0].IDVEH);
-            Assert.Equal("[V7] 1-AAA-111", main.BTVEH[2].Text);
+            Assert.Equal(new[] { "V7", "[V 7] 1-AAA-111" }, new[] { main.myVehicule[2].ID, main.BTVEH[2].Text });
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace PelraLio.Tests
             OnModal<FrmPPL>(() => Menu(main, 1, 0), ppl =>
             {
                 TextBox[,] tb = Get<TextBox[,]>(ppl, "TBDetail");
-                tb[0, 0].Text = "7"; tb[0, 1].Text = "Dupont"; tb[0, 2].Text = "Jean";
+                tb[0, 0].Text = "7"; tb[0, 1].Text = "Dupont"; tb[0, 2].Text = "Jean"; tb[0, 11].Text = "Namur";
                 Get<ComboBox>(ppl, "CBType").SelectedIndex = 1;
                 Click(ppl, "BTOK");
                 tb[0, 0].Text = "9"; tb[0, 1].Text = "Martin"; tb[0, 2].Text = "Paul";
@@ -26,6 +26,7 @@ namespace PelraLio.Tests
             // Sorted by type, then ID: the worker (type 0) before the employee.
             Assert.Equal("[9] Paul Martin", main.BTPPL[0].Text);
             Assert.Equal("[7] Jean Dupont", main.BTPPL[1].Text);
+            Assert.Equal(new[] { "", "Namur" }, new[] { main.myPPL[0].City, main.myPPL[1].City });
 
             string today = main.ACTUALDATEREFERENCE.ToString("yyyyMMdd");
             int column = ((int)main.ACTUALDATEREFERENCE.DayOfWeek + 6) % 7;
@@ -114,6 +115,7 @@ namespace PelraLio.Tests
         {
             Form1 main = Start(true);
             DateTime monday = main.ACTUALDATEREFERENCE.AddDays(-(((int)main.ACTUALDATEREFERENCE.DayOfWeek + 6) % 7));
+            main.FnCreateSDay("1", monday.AddYears(-1).ToString("yyyyMMdd"), 0, 0);
             string listed = null, otherMonth = null;
             Tab(main, 2);
             OnModal<FrmPPL>(() => main.BTPPL[0].PerformClick(), ppl =>
@@ -135,6 +137,7 @@ namespace PelraLio.Tests
                     Click(sday, "BTMod");
                     ComboBox month = Get<ComboBox>(sday, "CBMonth");
                     month.SelectedIndex = monday.Month;
+                    Get<NumericUpDown>(sday, "NumYear").Value = monday.Year;
                     Click(sday, "BTGenerate");
                     listed = Get<TextBox>(sday, "TBDetail").Text;
                     month.SelectedIndex = monday.Month % 12 + 1;
@@ -146,7 +149,7 @@ namespace PelraLio.Tests
             });
             Assert.Equal("\r\n" + monday.ToString("yyyyMMdd") + " : Accident de travail\r\n" + monday.AddDays(2).ToString("yyyyMMdd") + " : Maladie", listed);
             Assert.Equal("", otherMonth);
-            Assert.Equal(2, main.NbrSDay);
+            Assert.Equal(3, main.NbrSDay);
             FlowLayoutPanel[] panels = Get<FlowLayoutPanel[]>(main, "FLPSDay");
             Assert.Equal("1 : Accident de travail", panels[0].Controls[0].Text);
             Assert.Equal(0, panels[1].Controls.Count);

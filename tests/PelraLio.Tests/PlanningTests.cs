@@ -45,6 +45,14 @@ namespace PelraLio.Tests
             });
             Assert.Equal(new[] { "", "", "", "" }, new[] { da.IDTPres, da.IDActivity, da.IDTournee, da.IDVeh });
             Assert.Equal(Color.Blue, button.ForeColor);
+
+            // Opened with another option, the rows start with nothing selected.
+            OnModal<FrmMonthDay>(() => new FrmMonthDay(main, 1, day, column, int.Parse(button.Name.Split('|')[0])).ShowDialog(), md =>
+            {
+                md.CBPresence[0, 0].SelectedIndex = 0;
+                Click(md, "BTOK");
+            });
+            Assert.Equal(new object[] { 1, "1", "" }, new object[] { main.NbrDA2, da.IDTPres, da.IDActivity });
             int month = main.ACTUALDATEREFERENCE.Month;
             Click(main, "BTMonthNext");
             Assert.Equal(month % 12 + 1, DateTime.ParseExact(DayButton(main, Day(main, 15)).Name.Split('|')[1], "yyyyMMdd", null).Month);

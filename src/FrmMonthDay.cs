@@ -89,11 +89,11 @@ namespace PelraLio
         /// This loads the saved records for this day into the rows of one tab (0 for myDA, 1 for
         /// mySecondDA).
         /// </summary>
-        private void FnFillData(int increment)
+        private void FnFillData(int tab)
         {
             int i, j, k,l;
 
-            if(increment == 0)
+            if(tab == 0)
             {
                 for (i = 0; i < frmParent.NbrDA; i++)
                 {
@@ -104,28 +104,28 @@ namespace PelraLio
                             // This is a linear search for the row of this employee. Records for
                             // workers not active that day find no row and are skipped; if a day
                             // holds two records for one employee, the later one wins.
-                            for (k = 0; k < NbrLines[increment] && frmParent.myDA[i].IDEmp != LBLIDPPL[increment, k].Name.Split('|')[0]; k++)
+                            for (k = 0; k < NbrLines[tab] && frmParent.myDA[i].IDEmp != LBLIDPPL[tab, k].Name.Split('|')[0]; k++)
                             {
                                 ;
                             }
-                            if (k == NbrLines[increment]) continue;
+                            if (k == NbrLines[tab]) continue;
 
                             // Each assignment fires the change handler, which enables the next
                             // combo. The order presence, activity, route, vehicle lets each value
                             // land in a combo its predecessor has just enabled.
                             if (frmParent.myDA[i].IDTPres != "") 
-                                CBPresence[increment, k].SelectedIndex = frmParent.FnReturnIndice(6, frmParent.myDA[i].IDTPres);
+                                CBPresence[tab, k].SelectedIndex = frmParent.FnReturnIndice(6, frmParent.myDA[i].IDTPres);
 
                             if (frmParent.myDA[i].IDActivity != "")
-                                CBActivity[increment, k].SelectedIndex = frmParent.FnReturnIndice(5, frmParent.myDA[i].IDActivity);
+                                CBActivity[tab, k].SelectedIndex = frmParent.FnReturnIndice(5, frmParent.myDA[i].IDActivity);
 
                             if (frmParent.myDA[i].IDTournee != "")
-                                CBTournee[increment, k].SelectedIndex = frmParent.FnReturnIndice(1, frmParent.myDA[i].IDTournee);
+                                CBTournee[tab, k].SelectedIndex = frmParent.FnReturnIndice(1, frmParent.myDA[i].IDTournee);
 
                             // The vehicle is selected by its ID text, because the position in
                             // myVehicule does not line up with this day's filtered combo.
                             if (frmParent.myDA[i].IDVeh != "")
-                                CBVEH[increment, k].Text = frmParent.myVehicule[frmParent.FnReturnIndice(2, frmParent.myDA[i].IDVeh)].ID;
+                                CBVEH[tab, k].Text = frmParent.myVehicule[frmParent.FnReturnIndice(2, frmParent.myDA[i].IDVeh)].ID;
 
                         }
                     }
@@ -136,7 +136,7 @@ namespace PelraLio
                 }
             }
 
-            if (increment == 1)
+            if (tab == 1)
             {
                 for (j = 0; j < frmParent.NbrDA2; j++)
                 {
@@ -144,23 +144,23 @@ namespace PelraLio
                     {
                         if (frmParent.mySecondDA[j].IDEmp != "")
                         {
-                            for (l = 0; l < NbrLines[increment] && frmParent.mySecondDA[j].IDEmp != LBLIDPPL[increment, l].Name.Split('|')[0]; l++)
+                            for (l = 0; l < NbrLines[tab] && frmParent.mySecondDA[j].IDEmp != LBLIDPPL[tab, l].Name.Split('|')[0]; l++)
                             {
                                 ;
                             }
-                            if (l == NbrLines[increment]) continue;
+                            if (l == NbrLines[tab]) continue;
 
                             if (frmParent.mySecondDA[j].IDTPres != "")
-                                CBPresence[increment, l].SelectedIndex = frmParent.FnReturnIndice(6, frmParent.mySecondDA[j].IDTPres);
+                                CBPresence[tab, l].SelectedIndex = frmParent.FnReturnIndice(6, frmParent.mySecondDA[j].IDTPres);
 
                             if (frmParent.mySecondDA[j].IDActivity != "")
-                                CBActivity[increment, l].SelectedIndex = frmParent.FnReturnIndice(5, frmParent.mySecondDA[j].IDActivity);
+                                CBActivity[tab, l].SelectedIndex = frmParent.FnReturnIndice(5, frmParent.mySecondDA[j].IDActivity);
 
                             if (frmParent.mySecondDA[j].IDTournee != "")
-                                CBTournee[increment, l].SelectedIndex = frmParent.FnReturnIndice(1, frmParent.mySecondDA[j].IDTournee);
+                                CBTournee[tab, l].SelectedIndex = frmParent.FnReturnIndice(1, frmParent.mySecondDA[j].IDTournee);
 
                             if (frmParent.mySecondDA[j].IDVeh != "")
-                                CBVEH[increment, l].Text = frmParent.myVehicule[frmParent.FnReturnIndice(2, frmParent.mySecondDA[j].IDVeh)].ID;
+                                CBVEH[tab, l].Text = frmParent.myVehicule[frmParent.FnReturnIndice(2, frmParent.mySecondDA[j].IDVeh)].ID;
 
                         }
                     }
@@ -173,11 +173,11 @@ namespace PelraLio
         /// <summary>
         /// This builds the title row and one 7-control row per active worker for the given tab.
         /// </summary>
-        internal void FnInitScreen(int increment)
+        internal void FnInitScreen(int tab)
         {
             int i, j;
 
-            NbrLines[increment] = 0;
+            NbrLines[tab] = 0;
 
             // The heading is built as day name then DD/MM/YYYY, taken from character positions
             // 6-7, 4-5 and 0-3 of YYYYMMDD.
@@ -186,51 +186,51 @@ namespace PelraLio
             //Create the Title Label
             for (i = 0; i < NbrTitle; i++)
             {
-                LBLTitle[increment, i] = new Label();
-                LBLTitle[increment, i].BorderStyle = BorderStyle.FixedSingle;
-                LBLTitle[increment, i].TextAlign = ContentAlignment.MiddleCenter;
+                LBLTitle[tab, i] = new Label();
+                LBLTitle[tab, i].BorderStyle = BorderStyle.FixedSingle;
+                LBLTitle[tab, i].TextAlign = ContentAlignment.MiddleCenter;
 
                 switch (i)
                 {
                     case 0:
-                        LBLTitle[increment, i].Text = "Personnes";
+                        LBLTitle[tab, i].Text = "Personnes";
                         break;
 
                     case 1:
-                        LBLTitle[increment, i].Text = "Type";
-                        LBLTitle[increment, i].Size = new Size(40, 20);
+                        LBLTitle[tab, i].Text = "Type";
+                        LBLTitle[tab, i].Size = new Size(40, 20);
                         break;
 
                     case 2:
-                        LBLTitle[increment, i].Text = "Présence";
+                        LBLTitle[tab, i].Text = "Présence";
                         break;
 
                     case 3:
-                        LBLTitle[increment, i].Text = "Activité";
+                        LBLTitle[tab, i].Text = "Activité";
                         break;
 
                     case 4:
-                        LBLTitle[increment, i].Text = "Tournée";
+                        LBLTitle[tab, i].Text = "Tournée";
                         break;
 
                     case 5:
-                        LBLTitle[increment, i].Text = "Véhicule";
+                        LBLTitle[tab, i].Text = "Véhicule";
                         break;
 
                     case 6:
-                        LBLTitle[increment, i].Text = "Alerte";
+                        LBLTitle[tab, i].Text = "Alerte";
                         break;
                 }
-                switch (increment)
+                switch (tab)
                 {
                     case 0:
 
-                        TLPMain.Controls.Add(LBLTitle[increment, i]);
+                        TLPMain.Controls.Add(LBLTitle[tab, i]);
                         break;
 
                     case 1:
 
-                        TLPSec.Controls.Add(LBLTitle[increment, i]);
+                        TLPSec.Controls.Add(LBLTitle[tab, i]);
                         break;
                 }
 
@@ -244,111 +244,110 @@ namespace PelraLio
                 {
                     // The ID label's Name is "employeeID|row|tab". FnFillData, the handler and
                     // BTOK recover the employee from field 0.
-                    LBLIDPPL[increment, NbrLines[increment]] = new Label();
-                    LBLIDPPL[increment, NbrLines[increment]].Text = frmParent.myPPL[j].ID + " " + frmParent.myPPL[j].Nom;
-                    LBLIDPPL[increment, NbrLines[increment]].Name = frmParent.myPPL[j].ID + "|" + NbrLines[increment] + "|"+increment.ToString();
+                    LBLIDPPL[tab, NbrLines[tab]] = new Label();
+                    LBLIDPPL[tab, NbrLines[tab]].Text = frmParent.myPPL[j].ID + " " + frmParent.myPPL[j].Nom;
+                    LBLIDPPL[tab, NbrLines[tab]].Name = frmParent.myPPL[j].ID + "|" + NbrLines[tab] + "|"+tab.ToString();
 
-                    LBLTypePPL[increment, NbrLines[increment]] = new Label();
-                    LBLTypePPL[increment, NbrLines[increment]].Text = frmParent.myPPL[j].FnReturnPPLSmallType();
-                    LBLTypePPL[increment, NbrLines[increment]].Name = frmParent.myPPL[j].ID + "|" + frmParent.myPPL[j].FnReturnPPLSmallType()+"|" + NbrLines[increment]+"|"+increment;
-                    LBLTypePPL[increment, NbrLines[increment]].AutoSize = true;
+                    LBLTypePPL[tab, NbrLines[tab]] = new Label();
+                    LBLTypePPL[tab, NbrLines[tab]].Text = frmParent.myPPL[j].FnReturnPPLSmallType();
+                    LBLTypePPL[tab, NbrLines[tab]].Name = frmParent.myPPL[j].ID + "|" + frmParent.myPPL[j].FnReturnPPLSmallType()+"|" + NbrLines[tab]+"|"+tab;
+                    LBLTypePPL[tab, NbrLines[tab]].AutoSize = true;
 
-                    CBPresence[increment, NbrLines[increment]] = new ComboBox();
-                    CBPresence[increment, NbrLines[increment]].Name = "P|" + NbrLines[increment] + "|"+increment;
-                    FnFillCBox(CBPresence[increment, NbrLines[increment]], 0);
+                    CBPresence[tab, NbrLines[tab]] = new ComboBox();
+                    CBPresence[tab, NbrLines[tab]].Name = "P|" + NbrLines[tab] + "|"+tab;
+                    FnFillCBox(CBPresence[tab, NbrLines[tab]], 0);
 
-                    CBActivity[increment, NbrLines[increment]] = new ComboBox();
-                    CBActivity[increment, NbrLines[increment]].Name = "A|" + NbrLines[increment] + "|" + increment;
-                    CBActivity[increment, NbrLines[increment]].Enabled = false;
-                    FnFillCBox(CBActivity[increment, NbrLines[increment]], 1);
+                    CBActivity[tab, NbrLines[tab]] = new ComboBox();
+                    CBActivity[tab, NbrLines[tab]].Name = "A|" + NbrLines[tab] + "|" + tab;
+                    CBActivity[tab, NbrLines[tab]].Enabled = false;
+                    FnFillCBox(CBActivity[tab, NbrLines[tab]], 1);
 
-                    CBTournee[increment, NbrLines[increment]] = new ComboBox();
-                    CBTournee[increment, NbrLines[increment]].Name = "T|" + NbrLines[increment] + "|" + increment;
-                    CBTournee[increment, NbrLines[increment]].Enabled = false;
-                    FnFillCBox(CBTournee[increment, NbrLines[increment]], 2);
-                    CBTournee[increment, NbrLines[increment]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
+                    CBTournee[tab, NbrLines[tab]] = new ComboBox();
+                    CBTournee[tab, NbrLines[tab]].Name = "T|" + NbrLines[tab] + "|" + tab;
+                    CBTournee[tab, NbrLines[tab]].Enabled = false;
+                    FnFillCBox(CBTournee[tab, NbrLines[tab]], 2);
+                    CBTournee[tab, NbrLines[tab]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
 
-                    CBVEH[increment, NbrLines[increment]] = new ComboBox();
-                    CBVEH[increment, NbrLines[increment]].Name = "V|" + NbrLines[increment] + "|" + increment;
-                    CBVEH[increment, NbrLines[increment]].Enabled = false;
-                    FnFillCBox(CBVEH[increment, NbrLines[increment]], 3);
-                    CBVEH[increment, NbrLines[increment]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
+                    CBVEH[tab, NbrLines[tab]] = new ComboBox();
+                    CBVEH[tab, NbrLines[tab]].Name = "V|" + NbrLines[tab] + "|" + tab;
+                    CBVEH[tab, NbrLines[tab]].Enabled = false;
+                    FnFillCBox(CBVEH[tab, NbrLines[tab]], 3);
+                    CBVEH[tab, NbrLines[tab]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
                     // Enabling or disabling a vehicle combo also reruns the truck-conflict check,
                     // so a row that drops out of routing updates the alerts.
-                    CBVEH[increment, NbrLines[increment]].EnabledChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
+                    CBVEH[tab, NbrLines[tab]].EnabledChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
 
-                    LBLAlert[increment, NbrLines[increment]] = new Label();
-                    LBLAlert[increment, NbrLines[increment]].Text = "-";
-                    LBLAlert[increment, NbrLines[increment]].Name = "Alert|" + NbrLines[increment] + "|" + increment;
-                    LBLAlert[increment, NbrLines[increment]].AutoSize = true;
+                    LBLAlert[tab, NbrLines[tab]] = new Label();
+                    LBLAlert[tab, NbrLines[tab]].Text = "-";
+                    LBLAlert[tab, NbrLines[tab]].Name = "Alert|" + NbrLines[tab] + "|" + tab;
+                    LBLAlert[tab, NbrLines[tab]].AutoSize = true;
 
                     // Presence and activity handlers are attached only after FnFillCBox, so the
                     // default selection made there does not run the handler; the route and vehicle
                     // combos follow the same order.
-                    CBPresence[increment, NbrLines[increment]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
-                    CBActivity[increment, NbrLines[increment]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
+                    CBPresence[tab, NbrLines[tab]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
+                    CBActivity[tab, NbrLines[tab]].SelectedIndexChanged += new EventHandler(FrmMonthDay_SelectedIndexChanged);
 
                     RowStyle TLPStyle = new RowStyle(SizeType.AutoSize);
 
-                    switch (increment)
+                    switch (tab)
                     {
                         case 0:
                             TLPMain.RowStyles.Add(TLPStyle);
                             // The layout has 7 columns and fills them in add order, so these adds
                             // must stay in the same order as the title labels.
-                            TLPMain.Controls.Add(LBLIDPPL[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(LBLTypePPL[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(CBPresence[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(CBActivity[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(CBTournee[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(CBVEH[increment, NbrLines[increment]]);
-                            TLPMain.Controls.Add(LBLAlert[increment, NbrLines[increment]]);
+                            TLPMain.Controls.Add(LBLIDPPL[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(LBLTypePPL[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(CBPresence[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(CBActivity[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(CBTournee[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(CBVEH[tab, NbrLines[tab]]);
+                            TLPMain.Controls.Add(LBLAlert[tab, NbrLines[tab]]);
                             break;
 
                         case 1:
                             TLPSec.RowStyles.Add(TLPStyle);
-                            TLPSec.Controls.Add(LBLIDPPL[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(LBLTypePPL[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(CBPresence[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(CBActivity[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(CBTournee[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(CBVEH[increment, NbrLines[increment]]);
-                            TLPSec.Controls.Add(LBLAlert[increment, NbrLines[increment]]);
+                            TLPSec.Controls.Add(LBLIDPPL[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(LBLTypePPL[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(CBPresence[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(CBActivity[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(CBTournee[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(CBVEH[tab, NbrLines[tab]]);
+                            TLPSec.Controls.Add(LBLAlert[tab, NbrLines[tab]]);
                             break;
 
                         default:
                             break;
                     }
-                    NbrLines[increment]++;
+                    NbrLines[tab]++;
                 }
             }
         }
 
         private void FrmMonthDay_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string name,EmpID;
-            int i,line,increment;
+            string name,kind;
+            int i,line,tab;
             bool alert;
 
             string alertTxt;
             int j;
 
             name = ((ComboBox)sender).Name;
-            EmpID = name.Split('|')[0];
-            // Every generated combo is named "kind|row|tab", so the first field here is the kind
-            // letter (P, A, T or V), not an employee ID; row and tab index straight into the [tab,
-            // row] arrays.
+            kind = name.Split('|')[0];
+            // Every generated combo is named "kind|row|tab": the kind letter is P, A, T or V, and
+            // row and tab index straight into the [tab, row] arrays.
             line = int.Parse(((ComboBox)sender).Name.Split('|')[1]);
-            increment = int.Parse(((ComboBox)sender).Name.Split('|')[2]);
+            tab = int.Parse(((ComboBox)sender).Name.Split('|')[2]);
             
-            if (EmpID == "P") 
+            if (kind == "P") 
             {
                 //Manage "Dispense"
                 if (((ComboBox)sender).SelectedIndex == ((ComboBox)sender).Items.Count - 1)
                 {
-                    CBActivity[increment, line].Enabled = false;
-                    CBTournee[increment, line].Enabled = false;
-                    CBVEH[increment, line].Enabled = false;
+                    CBActivity[tab, line].Enabled = false;
+                    CBTournee[tab, line].Enabled = false;
+                    CBVEH[tab, line].Enabled = false;
                     return;
                 }
                 else
@@ -357,38 +356,38 @@ namespace PelraLio
                     // Their old selections stay in place, but BTOK ignores them by the same test.
                     if (frmParent.myTPres[((ComboBox)sender).SelectedIndex].presence == true)
                     {
-                        CBActivity[increment, line].Enabled = true;
+                        CBActivity[tab, line].Enabled = true;
                     }
                     else
                     {
-                        CBActivity[increment, line].Enabled = false;
-                        CBTournee[increment, line].Enabled = false;
-                        CBVEH[increment, line].Enabled = false;
+                        CBActivity[tab, line].Enabled = false;
+                        CBTournee[tab, line].Enabled = false;
+                        CBVEH[tab, line].Enabled = false;
                     }
                     
                 }
                 //Check if the employee has been set at Chomage technique "3" if he/she is supposed to be...."ERROR"
-                if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[increment, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "EMP") && (CBPresence[increment, line].SelectedIndex == 3))
+                if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[tab, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "EMP") && (CBPresence[tab, line].SelectedIndex == 3))
                 {
-                    if(CBPresence[increment, line].SelectedIndex == 3)
-                        LBLAlert[increment, line].Text = "Employé au Chomage Technique";
+                    if(CBPresence[tab, line].SelectedIndex == 3)
+                        LBLAlert[tab, line].Text = "Employé au Chomage Technique";
                     else
-                        LBLAlert[increment, line].Text = "-";
+                        LBLAlert[tab, line].Text = "-";
                 }
                 else
                 {
-                    LBLAlert[increment, line].Text = "-";
+                    LBLAlert[tab, line].Text = "-";
                 }
             }
             else
             {  
-                if(EmpID == "A")
+                if(kind == "A")
                 {
                     //Manage "Dispense"
                     if (((ComboBox)sender).SelectedIndex == ((ComboBox)sender).Items.Count - 1)
                     {
-                        CBTournee[increment, line].Enabled = false;
-                        CBVEH[increment, line].Enabled = false;
+                        CBTournee[tab, line].Enabled = false;
+                        CBVEH[tab, line].Enabled = false;
                         return;
                     }
                     else
@@ -397,67 +396,67 @@ namespace PelraLio
                         // saves route and vehicle under the same condition.
                         if (frmParent.myAct[((ComboBox)sender).SelectedIndex].NeedTournee == true)
                         {
-                            CBTournee[increment, line].Enabled = true;
-                            CBVEH[increment, line].Enabled = true;
+                            CBTournee[tab, line].Enabled = true;
+                            CBVEH[tab, line].Enabled = true;
                         }
                         else
                         {
-                            CBTournee[increment, line].Enabled = false;
-                            CBVEH[increment, line].Enabled = false;
+                            CBTournee[tab, line].Enabled = false;
+                            CBVEH[tab, line].Enabled = false;
                         }
 
                     }
 
                     //Manage user role dependent on his main function
-                    if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[increment, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "EMP") && ((CBActivity[increment, line].SelectedIndex == 1) || (CBActivity[increment, line].SelectedIndex == 3)))
+                    if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[tab, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "EMP") && ((CBActivity[tab, line].SelectedIndex == 1) || (CBActivity[tab, line].SelectedIndex == 3)))
                     {
-                        if (CBActivity[increment, line].SelectedIndex == 1)
-                            LBLAlert[increment, line].Text = "Employé au Dépot";
-                        else if (CBActivity[increment, line].SelectedIndex == 3)
-                            LBLAlert[increment, line].Text = "Employé en Route";
+                        if (CBActivity[tab, line].SelectedIndex == 1)
+                            LBLAlert[tab, line].Text = "Employé au Dépot";
+                        else if (CBActivity[tab, line].SelectedIndex == 3)
+                            LBLAlert[tab, line].Text = "Employé en Route";
                         else
-                            LBLAlert[increment, line].Text = "-";
+                            LBLAlert[tab, line].Text = "-";
                     }
-                    else if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[increment, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "OUV") && (CBActivity[increment, line].SelectedIndex == 0))
+                    else if ((frmParent.myPPL[frmParent.FnReturnIndice(0, LBLIDPPL[tab, line].Name.Split('|')[0])].FnReturnPPLSmallType() == "OUV") && (CBActivity[tab, line].SelectedIndex == 0))
                     {
-                        if (CBActivity[increment, line].SelectedIndex == 0) 
-                            LBLAlert[increment, line].Text = "Ouvrier au Bureau";
+                        if (CBActivity[tab, line].SelectedIndex == 0) 
+                            LBLAlert[tab, line].Text = "Ouvrier au Bureau";
                         else
-                            LBLAlert[increment, line].Text = "-";
+                            LBLAlert[tab, line].Text = "-";
                     }
                     else
-                        LBLAlert[increment, line].Text = "-";
+                        LBLAlert[tab, line].Text = "-";
                 }
-                else if ((EmpID == "V")||(EmpID == "T"))
+                else if ((kind == "V")||(kind == "T"))
                 {
                     // Every row of the tab is re-evaluated, because one change can create or clear
                     // a conflict on other rows.
-                    for (i = 0; i < NbrLines[increment]; i++)
+                    for (i = 0; i < NbrLines[tab]; i++)
                     {
                         alert = false;
                         alertTxt = string.Empty;
                         // Rows whose vehicle is disabled or left empty raise no alert of their
                         // own.
-                        if (CBVEH[increment, i].Enabled == true && (CBVEH[increment, i].SelectedIndex != CBVEH[increment, i].Items.Count - 1))
+                        if (CBVEH[tab, i].Enabled == true && (CBVEH[tab, i].SelectedIndex != CBVEH[tab, i].Items.Count - 1))
                         {
-                            for (j = 0; j < NbrLines[increment]; j++)
+                            for (j = 0; j < NbrLines[tab]; j++)
                             {
                                 // Comparing SelectedIndex across rows works because every vehicle
                                 // combo in a tab holds the same filtered list. A truck alerts when
                                 // another enabled row uses it on a different route, and each such
                                 // route's text is appended.
-                                if (j != i && CBVEH[increment, j].Enabled && CBVEH[increment, i].SelectedIndex == CBVEH[increment, j].SelectedIndex && CBTournee[increment, i].SelectedIndex != CBTournee[increment, j].SelectedIndex)
+                                if (j != i && CBVEH[tab, j].Enabled && CBVEH[tab, i].SelectedIndex == CBVEH[tab, j].SelectedIndex && CBTournee[tab, i].SelectedIndex != CBTournee[tab, j].SelectedIndex)
                                 {
                                     alert = true;
-                                    alertTxt = alertTxt + " " + CBTournee[increment, j].Text;
+                                    alertTxt = alertTxt + " " + CBTournee[tab, j].Text;
                                 }
                             }
                         }
 
                         if (alert == true)
-                            LBLAlert[increment, i].Text = "Conflit tournée/camion"+alertTxt;
+                            LBLAlert[tab, i].Text = "Conflit tournée/camion"+alertTxt;
                         else
-                            LBLAlert[increment, i].Text = "-";
+                            LBLAlert[tab, i].Text = "-";
                     }
                 }
             }

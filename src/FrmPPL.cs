@@ -611,26 +611,26 @@ namespace PelraLio
         /// <summary>
         /// Returns true when another person already uses the entered ID. The person's own index is
         /// skipped, so keeping the same ID on edit is allowed. The comparison is an exact,
-        /// case-sensitive string match. tt limits the warning to one message even when several
+        /// case-sensitive string match. found limits the warning to one message even when several
         /// records match.
         /// </summary>
         private bool FnCheckDoublePPL()
         {
-            bool tt = false;
+            bool found = false;
 
             for(int j = 0; j < frmParent.NbrPPL; j++)
             {
-                if (j != PPLNR && frmParent.myPPL[j].ID == TBDetail[0, 0].Text && tt == false)
+                if (j != PPLNR && frmParent.myPPL[j].ID == TBDetail[0, 0].Text && found == false)
                 {
                     MessageBox.Show("La personne identifiée par : " + TBDetail[0, 0].Text + " existe déjà.", "Attention",
                                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                     TBDetail[0, 0].Focus();
 
-                    tt = true;
+                    found = true;
                 }
             }
-            return tt;
+            return found;
         }
 
         /// <summary>
@@ -638,8 +638,8 @@ namespace PelraLio
         /// </summary>
         private void BTAbs_Click(object sender, EventArgs e)
         {
-            FrmSDay form3 = new FrmSDay(frmParent, PPLNR);
-            form3.ShowDialog();
+            FrmSDay myFrmSDay = new FrmSDay(frmParent, PPLNR);
+            myFrmSDay.ShowDialog();
         }
     }
 }

@@ -125,7 +125,7 @@ namespace PelraLio {
             this.BTClose.TabIndex = 8;
             this.BTClose.Text = "Fermer";
             this.BTClose.UseVisualStyleBackColor = true;
-            this.BTClose.Click += new System.EventHandler(this.button1_Click);
+            this.BTClose.Click += new System.EventHandler(this.BTClose_Click);
             // 
             // FrmSDay
             // 

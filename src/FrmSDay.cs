@@ -98,7 +98,7 @@ namespace PelraLio
         private void BTGenerate_Click(object sender, EventArgs e) {
             FNFillTBDetail();
         }
-        private void button1_Click(object sender, EventArgs e) {
+        private void BTClose_Click(object sender, EventArgs e) {
             this.Close();
         }
     }

@@ -353,7 +353,7 @@ namespace PelraLio {
         /// Trips and assignments are matched to the vehicle by exact ID text. Every entry holding
         /// OldID is relinked to NewID.
         /// </summary>
-        private void FnUpdateID(int PPLNR, string OldID, string NewID) {
+        private void FnUpdateID(int VEHNR, string OldID, string NewID) {
             for (int trip = 0; trip < frmParent.NbrTrip; trip++) {
                 if (frmParent.myTrip[trip].IDVEH == OldID) {
                     frmParent.myTrip[trip].IDVEH = NewID;

@@ -405,8 +405,6 @@ namespace PelraLio
 
                 try
                 {
-                    // Create an instance of the FileInfo class that represents the file on disk.
-                    FileInfo fi = new FileInfo(strFileName);
                     // Overwrites any existing file. Encoding.Default writes in the system ANSI
                     // code page, which keeps the accented French text in that code page.
                     StreamWriter sw = new StreamWriter(strFileName, false, Encoding.Default);

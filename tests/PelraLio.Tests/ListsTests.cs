@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PelraLio.Tests
 {
-    /// <summary>Jobs 4 to 8: routes, vehicles, activities, presence types and the five lists.</summary>
+    /// <summary>Routes, vehicles, activities, presence types and the five lists.</summary>
     public class ListsTests : Ui
     {
         [Fact]

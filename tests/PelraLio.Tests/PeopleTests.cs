@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PelraLio.Tests
 {
-    /// <summary>Job 2, people (FrmPPL), and job 3, their absences (FrmSDay).</summary>
+    /// <summary>People (FrmPPL) and their absences (FrmSDay).</summary>
     public class PeopleTests : Ui
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PelraLio.Tests
 {
-    /// <summary>Job 9, the month grid and FrmMonthDay, and job 10, the week of trips and FrmTrip.</summary>
+    /// <summary>The month grid and FrmMonthDay, and the week of trips and FrmTrip.</summary>
     public class PlanningTests : Ui
     {
         [Fact]

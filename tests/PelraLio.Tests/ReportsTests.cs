@@ -6,8 +6,7 @@ using Xunit;
 namespace PelraLio.Tests
 {
     /// <summary>
-    /// Job 11, the week summary, job 12, the statistics, and job 13, the monthly listing, printed
-    /// on the printer stand-in.
+    /// The week summary, the statistics and the monthly listing, printed on the printer stand-in.
     /// </summary>
     public class ReportsTests : Ui
     {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PelraLio.Tests
 {
-    /// <summary>Job 1, the start behind the licence, and job 14, the data file.</summary>
+    /// <summary>The start behind the licence, and the data file.</summary>
     public class StartTests : Ui
     {
         [Fact]

@@ -316,7 +316,7 @@ namespace PelraLio
             {
                 for (int i = 0; i < frmParent.NbrVehicule; i++)
                 {
-                    CBDetail[0, 3].Items.Add(frmParent.myVehicule[i].Numéro + ": " + frmParent.myVehicule[i].Plaque);
+                    CBDetail[0, 3].Items.Add(frmParent.myVehicule[i].ID + ": " + frmParent.myVehicule[i].Plaque);
                 } CBDetail[0, 3].Items.Add(""); //Pour avoir le selectedIndex initialisé dans la liste déroulante
                 CBDetail[0, 3].SelectedIndex = CBDetail[0, 3].Items.Count - 1;
             }

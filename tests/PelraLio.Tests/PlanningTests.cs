@@ -119,6 +119,7 @@ namespace PelraLio.Tests
         public void TripsAreAddedEditedAndDeletedAndEveryButtonKeepsItsTrip()
         {
             Form1 main = Start(true);
+            main.myVehicule[1].Numéro = "V 2";
             Tab(main, 1);
             Button[] newTrip = Get<Button[]>(main, "BTNewTrip");
             int[,] made = { { 0, 0, 0, 0 }, { 0, 1, 1, 1 }, { 1, 0, 0, 2 } };
@@ -139,11 +140,15 @@ namespace PelraLio.Tests
             Assert.Equal("[2] T2 Sud\r\nV2 2-BBB-222\r\n2 Martin", main.BTTrip[0, 1].Text);
             Assert.Equal("[3] T1 Nord\r\nV1 1-AAA-111\r\n3 Durand", main.BTTrip[1, 2].Text);
 
+            int vehicle = -1;
             OnModal<FrmTrip>(() => main.BTTrip[0, 1].PerformClick(), trip =>
             {
+                vehicle = Get<ComboBox[,]>(trip, "CBDetail")[0, 3].SelectedIndex;
                 Get<ComboBox[,]>(trip, "CBDetail")[1, 1].SelectedIndex = 2;
                 Click(trip, "BTOK");
             });
+            Assert.Equal(1, vehicle);
+            Assert.Equal("V2", main.myTrip[1].IDVEH);
             Assert.Equal("3", main.myTrip[1].IDEmp[1]);
             Assert.EndsWith("2 Martin\r\n3 Durand", main.BTTrip[0, 1].Text);
 
